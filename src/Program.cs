@@ -179,7 +179,7 @@ namespace MdbExecute
             FileInfo configFileInfo = new FileInfo(String.Format("{0}.config", Application.ExecutablePath));
             if (!configFileInfo.Exists)
             {
-                string message = string.Format("エラー終了.config ファイル[{0}] が見つかりませんでした。", assemblyShortName, configFileInfo.FullName);
+                string message = string.Format("エラー終了.config ファイル[{1}] が見つかりませんでした。", assemblyShortName, configFileInfo.FullName);
 
                 // log4net is not configured yet, so a missing file is reported only by this box.
                 // The process then exits with code 32800.
