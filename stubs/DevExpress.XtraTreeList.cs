@@ -72,9 +72,9 @@ namespace DevExpress.XtraTreeList
         {
             for (int id = 0; id < data.Rows.Count; id++)
             {
-                object key = data.Rows[id][KeyFieldName];
                 if (isChild(data.Rows[id]))
                 {
+                    object key = data.Rows[id][KeyFieldName];
                     TreeListNode node = CreateNode(id, owner);
                     owner.Add(node);
                     Items.Add(node);
