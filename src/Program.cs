@@ -115,8 +115,7 @@ namespace MdbExecute
         /// <param name="e"></param>
         static void Application_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            Exception handledException = e.ExceptionObject as Exception;
-            HandledException(handledException);
+            HandledException(e.ExceptionObject as Exception);
         }
 
         static void HandledException(Exception e)
