@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using log4net.Config;
 using log4net;
 using System.Reflection;
-using log4net.Util;
 using System.IO;
 using DevExpress.Skins;
 using DevExpress.XtraEditors;
@@ -172,13 +171,12 @@ namespace MdbExecute
         {
             // 自プログラム名の.configファイルをロードする場合
 
-            string assemblyShortName = SystemInfo.AssemblyShortName(Assembly.GetExecutingAssembly());
             // The file is expected beside the executable: MdbExecute.exe gives
             // MdbExecute.exe.config.
             FileInfo configFileInfo = new FileInfo(String.Format("{0}.config", Application.ExecutablePath));
             if (!configFileInfo.Exists)
             {
-                string message = string.Format("エラー終了.config ファイル[{1}] が見つかりませんでした。", assemblyShortName, configFileInfo.FullName);
+                string message = string.Format("エラー終了.config ファイル[{0}] が見つかりませんでした。", configFileInfo.FullName);
 
                 // log4net is not configured yet, so a missing file is reported only by this box.
                 // The process then exits with code 32800.
