@@ -16,7 +16,7 @@ namespace MdbExecute
         /// <summary>
         /// ツリーの行の高さ(ピクセル).
         /// </summary>
-        const int nodeHight = 20;
+        const int nodeHeight = 20;
 
         string mdbFile;
 
@@ -45,10 +45,10 @@ namespace MdbExecute
                 tree.Columns.Add("ParentID", typeof(int));
                 tree.Columns.Add("Name");
                 tree.Columns.Add("Hight", typeof(int));
-                tree.Rows.Add(0, -1, Path.GetFileName(value), nodeHight);
+                tree.Rows.Add(0, -1, Path.GetFileName(value), nodeHeight);
                 foreach (DataRow row in tables.Rows)
                 {
-                    tree.Rows.Add(tree.Rows.Count, 0, row["TABLE_NAME"], nodeHight);
+                    tree.Rows.Add(tree.Rows.Count, 0, row["TABLE_NAME"], nodeHeight);
                 }
                 treeListEx1.DataSource = tree;
                 mdbFile = value;
